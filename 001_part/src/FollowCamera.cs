@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class FollowCamera : MonoBehaviour
 {
-    public Transform target;       
-    public Vector3 offset;         
+    public Transform target;  // El objetivo que la cámara seguirá
+    public Vector3 offset;   // Ajuste de posición de la cámara relativo al objetivo
 
     /// <summary>
     /// LateUpdate runs after every Update, so the camera uses the player's position after this

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using TMPro;
 
-public class PERSONAJE : MonoBehaviour
+public partial class PERSONAJE : MonoBehaviour
 {
     private Rigidbody2D rb;
     public float velocidad = 4;

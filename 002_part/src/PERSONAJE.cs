@@ -2,17 +2,8 @@ using UnityEngine;
 
 using System.Collections;
 
-public class PERSONAJE : MonoBehaviour
+public partial class PERSONAJE : MonoBehaviour
 {
-
-    public float velocidad;
-    public bool enSuelo;
-    public int VIDAS;
-    public int ANIMALES;
-
-    public SceneChanger muerte;
-    public SceneChanger celebracion;
-
     /// <summary>
     /// Loops forever and waits one frame per pass, so it must run as a coroutine.
     /// </summary>
