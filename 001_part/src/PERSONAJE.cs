@@ -22,6 +22,7 @@ public partial class PERSONAJE : MonoBehaviour
     {
         rb=GetComponent<Rigidbody2D>();
         ActualizarTexto();
+        StartCoroutine(movemento());
     }
 
     // Update is called once per frame
