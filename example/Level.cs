@@ -19,7 +19,8 @@ public class Level
         ["click"] = KeyCode.Mouse0,
     };
 
-    public readonly GameObject player, feet, ground, oil, trampoline, life, button, door, camera, menu;
+    public readonly GameObject player, feet, ground, oil, trampoline, life, button, door, camera;
+    readonly SceneChanger menu;
     public readonly GameObject[] animals = new GameObject[3];
     public readonly Image[] hearts = new Image[3];
     public readonly TextMeshProUGUI animalesText;
@@ -81,8 +82,7 @@ public class Level
         FollowCamera followCamera = camera.AddComponent<FollowCamera>();
         followCamera.target = player.transform;
         followCamera.offset = new Vector3(0, 0, -10);
-        menu = Crear("menu");
-        menu.AddComponent<SceneChanger>();
+        menu = Crear("menu").AddComponent<SceneChanger>();
 
         foreach (GameObject objeto in objetos)
         {
@@ -122,12 +122,12 @@ public class Level
             else if (palabra == "load" && int.TryParse(siguiente, out int escena))
             {
                 i++;
-                menu.GetComponent<SceneChanger>().sceneIndex = escena;
-                menu.GetComponent<SceneChanger>().ChangeScene();
+                menu.sceneIndex = escena;
+                menu.ChangeScene();
             }
             else if (palabra == "quit")
             {
-                menu.GetComponent<SceneChanger>().QuitApplication();
+                menu.QuitApplication();
             }
             else if (teclas.TryGetValue(palabra, out KeyCode tecla))
             {

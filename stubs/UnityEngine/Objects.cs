@@ -69,9 +69,13 @@ namespace UnityEngine
         // yielded in this frame waits for the next.
         public void ResumeCoroutines()
         {
+            if (destroyed)
+            {
+                return;
+            }
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
-                if (destroyed || coroutine.frame == Time.frameCount)
+                if (coroutine.frame == Time.frameCount)
                 {
                     continue;
                 }
