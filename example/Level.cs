@@ -158,7 +158,7 @@ public class Level
             cuerpo.SendMessage(mensaje + "2D", new Collision2D(player));
             if (cuerpo == ground)
             {
-                feet.SendMessage(mensaje, new Collision(ground));
+                feet.SendMessage(mensaje + "2D", new Collision2D(ground));
             }
         }
         foreach (GameObject objeto in objetos)

@@ -5,17 +5,16 @@ public class GC : MonoBehaviour
     public PERSONAJE prota;
 
     /// <summary>
-    /// These are 3D collision callbacks; they fire only for 3D colliders and rigidbodies, not for
-    /// Collider2D contacts.
+    /// 2D collision callbacks: they fire for the Collider2D contacts of the feet.
     /// </summary>
-    private void OnCollisionEnter(Collision collision) {
+    private void OnCollisionEnter2D(Collision2D collision) {
         if(collision.gameObject.tag == "suelo")
         {
             prota.enSuelo= true;
         }
     }
 
-    private void OnCollisionExit(Collision collision)
+    private void OnCollisionExit2D(Collision2D collision)
     {
         if (collision.gameObject.tag == "suelo")
         {

@@ -33,16 +33,6 @@ namespace UnityEngine
         }
     }
 
-    public class Collision
-    {
-        public GameObject gameObject { get; }
-
-        public Collision(GameObject gameObject)
-        {
-            this.gameObject = gameObject;
-        }
-    }
-
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
