@@ -153,12 +153,12 @@ public class Level
         Input.SetHeldKeys(teclasDelCuadro);
         foreach ((GameObject cuerpo, bool empieza) in contactos)
         {
-            string mensaje = empieza ? "OnCollisionEnter" : "OnCollisionExit";
-            player.SendMessage(mensaje + "2D", new Collision2D(cuerpo));
-            cuerpo.SendMessage(mensaje + "2D", new Collision2D(player));
+            string mensaje = empieza ? "OnCollisionEnter2D" : "OnCollisionExit2D";
+            player.SendMessage(mensaje, new Collision2D(cuerpo));
+            cuerpo.SendMessage(mensaje, new Collision2D(player));
             if (cuerpo == ground)
             {
-                feet.SendMessage(mensaje + "2D", new Collision2D(ground));
+                feet.SendMessage(mensaje, new Collision2D(ground));
             }
         }
         foreach (GameObject objeto in objetos)
